@@ -1,0 +1,27 @@
+using System;
+
+namespace Euphorium
+{
+#if WINDOWS || XBOX
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            try
+            {
+                using (Game1 game = new Game1())
+                {
+                    game.Run();
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+        }
+    }
+#endif
+}
