@@ -262,7 +262,7 @@ namespace Euphorium
                     // The sprite batch is closed and reopened with additive blending so
                     // overlapping combo explosions brighten each other; it is then reopened with
                     // default blending for the cursor and UI.
-                    spriteBatch.Begin(SpriteBlendMode.Additive);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
                     DrawComboExplosion();
                     spriteBatch.End();
                     spriteBatch.Begin();
@@ -306,7 +306,7 @@ namespace Euphorium
                     CheckCombo();
                     DrawExplosion();                    
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteBlendMode.Additive);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
                     DrawComboExplosion();
                     spriteBatch.End();
                     spriteBatch.Begin();

@@ -764,23 +764,23 @@ namespace Euphorium
                 }
                 // Bounces only reverse speed and do not reposition, so a ball beyond an edge can
                 // flip every frame. isInField guards that.
-                if (balls[i].isInField(this.screenWidth, this.screenHeight, this.playArea) && balls[i].getBlownUp() == false)
+                if (balls[i].isInField(screenWidth, screenHeight, playArea) && balls[i].getBlownUp() == false)
                 {
                     // The edges are uneven: 20 px on the right/bottom and 10 on the left/top,
                     // which fits positions that mark a ball's top-left corner.
-                    if (balls[i].getPosX() > this.playArea.Right - 20)
+                    if (balls[i].getPosX() > playArea.Right - 20)
                     {
                         balls[i].setSpeedX(-balls[i].getSpeedX());
                     }
-                    if (balls[i].getPosX() < this.playArea.Left + 10)
+                    if (balls[i].getPosX() < playArea.Left + 10)
                     {
                         balls[i].setSpeedX(-balls[i].getSpeedX());
                     }
-                    if (balls[i].getPosY() > this.playArea.Bottom - 20)
+                    if (balls[i].getPosY() > playArea.Bottom - 20)
                     {
                         balls[i].setSpeedY(-balls[i].getSpeedY());
                     }
-                    if (balls[i].getPosY() < this.playArea.Top + 10)
+                    if (balls[i].getPosY() < playArea.Top + 10)
                     {
                         balls[i].setSpeedY(-balls[i].getSpeedY());
                     }

@@ -78,11 +78,11 @@ namespace Euphorium
         }
 
         /// <summary>
-        /// Put simply, the button prompts are drawn only when showUI is NONE or BOTTOM.
+        /// Put simply, the button prompts are drawn only when showUI is ALL or BOTTOM.
         /// </summary>
         public void DrawBottomUI() { 
             //the bottom UI is drawn when nothing is hidden or only the bottom is shown
-            if (!((showUI != SHOWUI.NONE) && !(showUI == SHOWUI.BOTTOM))) { 
+            if (!((showUI != SHOWUI.ALL) && !(showUI == SHOWUI.BOTTOM))) { 
                 //if the game state is in free mode
                 if (myState == GAMESTATE.MODE_FREE){
                     //and if the game are not paused
@@ -126,9 +126,9 @@ namespace Euphorium
         }
 
         public void DrawComboStats() {
-            // The combo text is drawn only when showUI is NONE or TOP, the opposite side from the
+            // The combo text is drawn only when showUI is ALL or TOP, the opposite side from the
             // bottom prompts.
-            if (!(showUI != SHOWUI.NONE && showUI != SHOWUI.TOP)) {
+            if (!(showUI != SHOWUI.ALL && showUI != SHOWUI.TOP)) {
                 spriteBatch.DrawString(catFont, "Current Combo: " + comboCount, vect_comboStatPosLeft, Color.White);
             }
         }
