@@ -14,6 +14,7 @@ namespace Euphorium
             {
                 using (Game1 game = new Game1())
                 {
+                    game.Components.Add(new KeyboardGamePad(game));
                     game.Run();
                 }
             }
