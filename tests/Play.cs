@@ -1,0 +1,245 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Xml.Serialization;
+using Euphorium;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Euphorium.Tests
+{
+    /// <summary>
+    /// Runs Game1 as Program builds it, headless, and drives it through the virtual pad with a
+    /// script: an iterator that yields once a frame (or yields another iterator to run it first).
+    /// Every game runs on one long-lived thread and none is disposed, as MonoGame needs.
+    /// </summary>
+    public class Play
+    {
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        // Games that have run are kept, never disposed or finalized: MonoGame crashed here when
+        // one was released before the next ran.
+        private static readonly List<Game1> games = new List<Game1>();
+
+        static Play()
+        {
+            Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public readonly string Home = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid());
+        public Game1 Game;
+        public bool Exited;
+        public int Frame;
+
+        public string SavePath
+        {
+            get { return Path.Combine(Home, "SavedGames", "Euphorium", "save0001.sav"); }
+        }
+
+        public Play(Action<Game1.SaveGameData> seed = null)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(SavePath));
+            if (seed != null)
+            {
+                Game1.SaveGameData data = new Game1.SaveGameData();
+                data.normalModeLevel = new Game1.NormalModeLevel[70];
+                seed(data);
+                using (FileStream stream = File.Create(SavePath))
+                {
+                    new XmlSerializer(typeof(Game1.SaveGameData)).Serialize(stream, data);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts a game, runs the script to its end (or Exit Game), and returns when Run() does.
+        /// </summary>
+        public void Run(Func<IEnumerator> script, bool trial = true, int maxFrames = 60000)
+        {
+            Exception failure = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try
+                {
+                    Environment.SetEnvironmentVariable("HOME", Home);
+                    Guide.SimulateTrialMode = trial;
+                    Game = new Game1();
+                    games.Add(Game);
+                    Game.IsFixedTimeStep = false;
+                    VirtualGamePad.Attach();
+                    Script runner = new Script(this, script(), maxFrames);
+                    Game.Components.Add(runner);
+                    Game.Run();
+                    Exited = true;
+                    failure = runner.Failure;
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                finally
+                {
+                    Guide.SimulateTrialMode = true;
+                    Release();
+                    done.Set();
+                }
+            });
+            done.Wait();
+            if (failure != null)
+            {
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+        }
+
+        private static void Release()
+        {
+            foreach (Buttons button in new[] { Buttons.A, Buttons.B, Buttons.X, Buttons.Y, Buttons.Start, Buttons.LeftShoulder, Buttons.RightShoulder })
+            {
+                VirtualGamePad.SetButton(button, false);
+            }
+            VirtualGamePad.SetLeftStick(Vector2.Zero);
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)Field(field).GetValue(Game);
+        }
+
+        public void Set(string field, object value)
+        {
+            Field(field).SetValue(Game, value);
+        }
+
+        private static FieldInfo Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        }
+
+        public string State
+        {
+            get { return Field("myState").GetValue(Game).ToString(); }
+        }
+
+        public Game1.SaveGameData Saved()
+        {
+            using (FileStream stream = File.OpenRead(SavePath))
+            {
+                return (Game1.SaveGameData)new XmlSerializer(typeof(Game1.SaveGameData)).Deserialize(stream);
+            }
+        }
+
+        // Script steps
+
+        public static IEnumerator Wait(int frames)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                yield return null;
+            }
+        }
+
+        public static IEnumerator Until(Func<bool> condition, string what, int maxFrames = 20000)
+        {
+            for (int i = 0; !condition(); i++)
+            {
+                if (i == maxFrames)
+                {
+                    throw new TimeoutException("never reached: " + what);
+                }
+                yield return null;
+            }
+        }
+
+        /// <summary>
+        /// Holds a button three frames, then waits out the game's 15-frame repeat lockout.
+        /// </summary>
+        public static IEnumerator Press(Buttons button)
+        {
+            VirtualGamePad.SetButton(button, true);
+            yield return Wait(3);
+            VirtualGamePad.SetButton(button, false);
+            yield return Wait(16);
+        }
+
+        public static IEnumerator Stick(float x, float y, int frames = 3)
+        {
+            VirtualGamePad.SetLeftStick(new Vector2(x, y));
+            yield return Wait(frames);
+            VirtualGamePad.SetLeftStick(Vector2.Zero);
+            yield return Wait(16);
+        }
+
+        /// <summary>
+        /// From a fresh start: Start picks the pad and opens the save; waits for the title menu.
+        /// </summary>
+        public IEnumerator ToTitle()
+        {
+            yield return Wait(5);
+            yield return Press(Buttons.Start);
+            yield return Until(() => Get<bool>("hasDeviceBeenChosen"), "save opened");
+            yield return Wait(5);
+        }
+
+        /// <summary>
+        /// Steps the game's script one frame each Update, and exits the game when it ends.
+        /// </summary>
+        private class Script : GameComponent
+        {
+            private readonly Play play;
+            private readonly Stack<IEnumerator> steps = new Stack<IEnumerator>();
+            private readonly int maxFrames;
+            public Exception Failure;
+
+            public Script(Play play, IEnumerator script, int maxFrames) : base(play.Game)
+            {
+                this.play = play;
+                this.maxFrames = maxFrames;
+                steps.Push(script);
+            }
+
+            public override void Update(GameTime gameTime)
+            {
+                play.Frame++;
+                try
+                {
+                    if (play.Frame > maxFrames)
+                    {
+                        throw new TimeoutException("script ran past " + maxFrames + " frames");
+                    }
+                    while (steps.Count > 0)
+                    {
+                        IEnumerator top = steps.Peek();
+                        if (!top.MoveNext())
+                        {
+                            steps.Pop();
+                        }
+                        else if (top.Current is IEnumerator next)
+                        {
+                            steps.Push(next);
+                        }
+                        else
+                        {
+                            return;
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    Failure = e;
+                }
+                Game.Exit();
+            }
+        }
+    }
+}
