@@ -317,9 +317,9 @@ namespace Euphorium
                 // click buttons trigger it as well as A.
                 if ((controller_1.IsButtonDown(Buttons.A) || controller_1.IsButtonDown(Buttons.LeftStick) || controller_1.IsButtonDown(Buttons.RightStick)) && explosion.getTime() == -1)
                 {
-                    // The fade-in must finish first; once one explosion has gone off in this
-                    // session, normalExplosionTrigger skips that wait.
-                    if (fadeAlphaGame <= 0.0f || normalExplosionTrigger==true)
+                    // The fade-in must finish first, and only one explosion goes off per level:
+                    // normalExplosionTrigger stays set until the level starts again.
+                    if (fadeAlphaGame <= 0.0f && normalExplosionTrigger == false)
                     {
                         CheckInitialExplosion();
                         playerExplosionColor.A = 90;
@@ -617,12 +617,12 @@ namespace Euphorium
         {
             for (int i = 0; i < arraySize; i++)
             {
-                // && binds tighter than ||, so a ball already in a chain (its combo explosion
-                // still triggering) passes regardless of position or blown-up state. The box test
-                // only applies while the first explosion's chainTrigger is set.
+                // A ball is caught once, when it is inside the first explosion's box while
+                // chainTrigger is set; the running combo explosions catch the rest in
+                // CheckComboExplosionStep2.
                 if (balls[i].getPosX() > explosionPosX - explosion.getRadius() / 2 - 2 && balls[i].getPosX() < explosionPosX + explosion.getRadius() / 2 + 3
                      && balls[i].getPosY() > explosionPosY - explosion.getRadius() / 2 - 4 && balls[i].getPosY() < explosionPosY + explosion.getRadius() / 2 + 3
-                     && !balls[i].getBlownUp() && chainTrigger || comboExplosion[i].getChainTrigger())
+                     && !balls[i].getBlownUp() && chainTrigger)
                 {
                     comboCount++;
                     free_totalDestroyed++;

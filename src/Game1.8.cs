@@ -393,7 +393,7 @@ namespace Euphorium
                     // select levels 21, 41 and 61, which have indices 20, 40 and 60.
                     if (levelSetDisplay == 0)
                     {
-                        normalLevelSelectPos = 0;
+                        normalLevelSelectPos = 1;
                         currentLevel = 1;
                     }
                     else if (levelSetDisplay == 1)

@@ -223,11 +223,10 @@ namespace Euphorium
                         if (controller_1.IsButtonDown(Buttons.B) && !menu_JukeBox.getActive() && !menu_freeMode.getActive())
                         {
                             // Going back to the menu still unlocks the next level in the full
-                            // game. This also marks normalLevels[currentLevel + 1] as completed.
+                            // game.
                             if (!Guide.IsTrialMode)
                             {
                                 ActivateNextLevel();
-                                normalLevels[currentLevel + 1].completed = true;
                             }
 
                             // These achievement checks have no trial-mode test and do not raise
