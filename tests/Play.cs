@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -189,6 +190,115 @@ namespace Euphorium.Tests
             yield return Press(Buttons.Start);
             yield return Until(() => Get<bool>("hasDeviceBeenChosen"), "save opened");
             yield return Wait(5);
+        }
+
+        /// <summary>
+        /// From a fresh start: A on Normal Mode opens the level select.
+        /// </summary>
+        public IEnumerator ToLevelSelect()
+        {
+            yield return ToTitle();
+            yield return Press(Buttons.A);
+            yield return Until(() => State == "MODE_NORMAL_LEVELSELECT", "level select");
+        }
+
+        /// <summary>
+        /// A on the level select starts the selected level; waits until its goal has faded.
+        /// </summary>
+        public IEnumerator StartLevel()
+        {
+            yield return Press(Buttons.A);
+            yield return Until(() => State == "MODE_NORMAL" && Get<float>("fadeAlphaGame") <= 0, "level started");
+        }
+
+        public Game1.NormalModeLevel Level
+        {
+            get { return Get<Game1.NormalModeLevel[]>("normalLevels")[Get<int>("currentLevel") - 1]; }
+        }
+
+        public int Destroyed
+        {
+            get { return Get<int>("normal_totalDestroyed"); }
+        }
+
+        public bool ResultShown
+        {
+            get { return Get<bool>("hasFinishedSoundPlayed"); }
+        }
+
+        public bool Won
+        {
+            get { return Get<int>("currentLevel") <= 60 ? Destroyed >= Level.goalOrbs : Destroyed == Level.goalOrbs; }
+        }
+
+        /// <summary>
+        /// Moves the cursor with the stick until its centre is on the target (the orbs move).
+        /// </summary>
+        public IEnumerator AimAt(Func<Vector2> target)
+        {
+            for (int i = 0; i < 1000; i++)
+            {
+                Vector2 distance = target() - new Vector2(Get<float>("cursorPosX") + 11, Get<float>("cursorPosY") + 11);
+                if (Math.Abs(distance.X) <= 6 && Math.Abs(distance.Y) <= 6)
+                {
+                    break;
+                }
+                VirtualGamePad.SetLeftStick(new Vector2(Math.Abs(distance.X) > 6 ? Math.Sign(distance.X) : 0, Math.Abs(distance.Y) > 6 ? -Math.Sign(distance.Y) : 0));
+                yield return null;
+            }
+            VirtualGamePad.SetLeftStick(Vector2.Zero);
+            yield return Wait(2);
+        }
+
+        /// <summary>
+        /// The orb in play with the most others near it.
+        /// </summary>
+        public int Crowded()
+        {
+            Ball[] balls = Get<Ball[]>("balls");
+            int amount = Get<int>("ballAmount");
+            return Enumerable.Range(0, amount).Where(i => !balls[i].getBlownUp())
+                .OrderByDescending(i => Enumerable.Range(0, amount).Count(j => Vector2.Distance(Position(i), Position(j)) < 60))
+                .First();
+        }
+
+        public Vector2 Position(int ball)
+        {
+            Ball orb = Get<Ball[]>("balls")[ball];
+            return new Vector2(orb.getPosX(), orb.getPosY());
+        }
+
+        /// <summary>
+        /// Aims at the most crowded orb, or at the emptiest corner, sets off the explosion with
+        /// one A and waits for the result screen.
+        /// </summary>
+        public IEnumerator Shoot(bool hit)
+        {
+            int target = Crowded();
+            yield return AimAt(() => hit ? Position(target) : new Vector2(144, 88));
+            yield return Press(Buttons.A);
+            yield return Until(() => ResultShown, "result shown");
+        }
+
+        /// <summary>
+        /// Shoots at the crowd until a result is a win, retrying (A) each loss.
+        /// </summary>
+        public IEnumerator Win()
+        {
+            for (int i = 0; ; i++)
+            {
+                yield return Shoot(true);
+                if (Won)
+                {
+                    yield break;
+                }
+                if (i == 10)
+                {
+                    throw new Exception("no win in ten tries");
+                }
+                yield return Press(Buttons.A);
+                yield return Until(() => Get<float>("fadeAlphaGame") <= 0, "level restarted");
+            }
         }
 
         /// <summary>
