@@ -47,14 +47,19 @@ namespace Euphorium.Tests
             get { return Path.Combine(Home, "SavedGames", "Euphorium", "save0001.sav"); }
         }
 
-        public Play(Action<Game1.SaveGameData> seed = null)
+        public delegate void Seed(ref Game1.SaveGameData data);
+
+        /// <summary>
+        /// A fresh home folder; seed, where given, writes the save the game finds at its start.
+        /// </summary>
+        public Play(Seed seed = null)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(SavePath));
             if (seed != null)
             {
                 Game1.SaveGameData data = new Game1.SaveGameData();
                 data.normalModeLevel = new Game1.NormalModeLevel[70];
-                seed(data);
+                seed(ref data);
                 using (FileStream stream = File.Create(SavePath))
                 {
                     new XmlSerializer(typeof(Game1.SaveGameData)).Serialize(stream, data);
