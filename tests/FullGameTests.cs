@@ -67,22 +67,6 @@ namespace Euphorium.Tests
             Assert.Equal("MODE_FREE", play.State);
         }
 
-        /// <summary>
-        /// While paused: LB, down to "Return to Menu", A.
-        /// </summary>
-        private static IEnumerator ReturnToMenu(Play play)
-        {
-            yield return Press(Buttons.Start);
-            yield return Press(Buttons.LeftShoulder);
-            Menu_FreeMode panel = play.Get<Menu_FreeMode>("menu_freeMode");
-            yield return Until(() => panel.getActive(), "settings panel in");
-            while (panel.getItem() < 5)
-            {
-                yield return Stick(0, -1);
-            }
-            yield return Press(Buttons.A);
-        }
-
         [Fact]
         public void JukeboxPlaysASongAndKittyCountsEachDestroyedOrb()
         {
@@ -172,7 +156,7 @@ namespace Euphorium.Tests
                 // The banner shows the medal just won.
                 Assert.True(play.Get<int>("achTimer") > 0);
                 Assert.Contains(play.Get<Achievement>("currentAch"), new[] { orbs, kitty });
-                yield return ReturnToMenu(play);
+                yield return play.ReturnToMenu();
                 Assert.Equal("TITLE", play.State);
             }
         }

@@ -84,17 +84,8 @@ namespace Euphorium.Tests
                 Assert.True(play.Get<bool>("isPaused"));
                 yield return Press(Buttons.Start);
                 Assert.False(play.Get<bool>("isPaused"));
-                yield return Press(Buttons.Start);
-                yield return Press(Buttons.LeftShoulder);
-                Menu_FreeMode panel = play.Get<Menu_FreeMode>("menu_freeMode");
-                yield return Until(() => panel.getActive(), "settings panel in");
-                for (int i = 0; i < 4; i++)
-                {
-                    yield return Stick(0, -1);
-                }
-                Assert.Equal(5, panel.getItem());
                 Assert.False(System.IO.File.Exists(play.SavePath));
-                yield return Press(Buttons.A);
+                yield return play.ReturnToMenu();
                 Assert.Equal("MODE_NORMAL_LEVELSELECT", play.State);
                 Assert.True(System.IO.File.Exists(play.SavePath));
                 Assert.False(play.Get<bool>("isPaused"));

@@ -216,6 +216,22 @@ namespace Euphorium.Tests
             yield return Until(() => State == "MODE_NORMAL" && Get<float>("fadeAlphaGame") <= 0, "level started");
         }
 
+        /// <summary>
+        /// Start pauses; LB slides the side menu in; down to "Return to Menu"; A.
+        /// </summary>
+        public IEnumerator ReturnToMenu()
+        {
+            yield return Press(Buttons.Start);
+            yield return Press(Buttons.LeftShoulder);
+            Menu_FreeMode panel = Get<Menu_FreeMode>("menu_freeMode");
+            yield return Until(() => panel.getActive(), "settings panel in");
+            while (panel.getItem() < 5)
+            {
+                yield return Stick(0, -1);
+            }
+            yield return Press(Buttons.A);
+        }
+
         public Game1.NormalModeLevel Level
         {
             get { return Get<Game1.NormalModeLevel[]>("normalLevels")[Get<int>("currentLevel") - 1]; }

@@ -53,15 +53,7 @@ namespace Euphorium.Tests
                 Assert.Equal("MODE_NORMAL", play.State);
                 // Back to the level select by the side menu, then to level 61.
                 yield return Until(() => play.Get<float>("fadeAlphaGame") <= 0, "level 21 started");
-                yield return Press(Buttons.Start);
-                yield return Press(Buttons.LeftShoulder);
-                Menu_FreeMode panel = play.Get<Menu_FreeMode>("menu_freeMode");
-                yield return Until(() => panel.getActive(), "settings panel in");
-                while (panel.getItem() < 5)
-                {
-                    yield return Stick(0, -1);
-                }
-                yield return Press(Buttons.A);
+                yield return play.ReturnToMenu();
                 for (int i = 0; i < 3; i++)
                 {
                     yield return Press(Buttons.RightShoulder);
