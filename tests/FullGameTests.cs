@@ -52,8 +52,7 @@ namespace Euphorium.Tests
         private static IEnumerator FreeShot(Play play)
         {
             int before = play.Get<int>("free_totalDestroyed");
-            int target = play.Crowded();
-            yield return play.AimAt(() => play.Position(target));
+            yield return play.AimAtCrowd();
             yield return Press(Buttons.A);
             yield return Until(() => play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "chain over");
             Assert.True(play.Get<int>("free_totalDestroyed") > before);
@@ -148,8 +147,7 @@ namespace Euphorium.Tests
                 Assert.Equal(4999, play.Get<int>("free_totalDestroyed"));
                 yield return OpenJukebox(play);
                 yield return PickKittyAndResume(play);
-                int target = play.Crowded();
-                yield return play.AimAt(() => play.Position(target));
+                yield return play.AimAtCrowd();
                 yield return Press(Buttons.A);
                 Achievement orbs = play.Get<Achievement>("ach_orbs1"), kitty = play.Get<Achievement>("ach_kitty");
                 yield return Until(() => orbs.isActivated() && kitty.isActivated(), "both medals");
@@ -190,8 +188,7 @@ namespace Euphorium.Tests
                 yield return play.Shoot(true);
                 // Level 70 needs exactly 174 of 175 orbs, which cannot be aimed for: the count is
                 // set, and the game's own result screen takes it from there.
-                play.Set("normal_totalDestroyed", 174);
-                yield return Wait(2);
+                yield return play.ShowResult(174);
                 yield return Press(Buttons.A);
                 Assert.Equal("CREDITS", play.State);
                 // A does nothing until the credits reach their end; the stick up speeds them.

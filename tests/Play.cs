@@ -232,6 +232,16 @@ namespace Euphorium.Tests
             yield return Press(Buttons.A);
         }
 
+        /// <summary>
+        /// On the result screen: sets the destroyed count, for counts no blast can be aimed for,
+        /// and lets the game's own result code take it from there.
+        /// </summary>
+        public IEnumerator ShowResult(int destroyed)
+        {
+            Set("normal_totalDestroyed", destroyed);
+            yield return Wait(2);
+        }
+
         public Game1.NormalModeLevel Level
         {
             get { return Get<Game1.NormalModeLevel[]>("normalLevels")[Get<int>("currentLevel") - 1]; }
@@ -272,15 +282,32 @@ namespace Euphorium.Tests
         }
 
         /// <summary>
-        /// The orb in play with the most others near it.
+        /// Where to aim: the middle of the pair of orbs (or the one orb) round which the blast at
+        /// its fullest (11 * radius each side of the centre, less a margin for the orbs' drift)
+        /// takes in the most orbs. The point follows the two orbs as they move.
         /// </summary>
-        public int Crowded()
+        public Func<Vector2> Crowd()
         {
             Ball[] balls = Get<Ball[]>("balls");
-            int amount = Get<int>("ballAmount");
-            return Enumerable.Range(0, amount).Where(i => !balls[i].getBlownUp())
-                .OrderByDescending(i => Enumerable.Range(0, amount).Count(j => Vector2.Distance(Position(i), Position(j)) < 60))
-                .First();
+            float reach = 8 * Get<int>("radius");
+            int[] live = Enumerable.Range(0, Get<int>("ballAmount")).Where(i => !balls[i].getBlownUp()).ToArray();
+            Func<int, int, Vector2> middle = (i, j) => (Position(i) + Position(j)) / 2;
+            var best = (from i in live
+                        from j in live
+                        where i <= j
+                        let centre = middle(i, j)
+                        orderby live.Count(k => Math.Abs(Position(k).X - centre.X) < reach && Math.Abs(Position(k).Y - centre.Y) < reach) descending
+                        select new { i, j }).First();
+            return () => middle(best.i, best.j);
+        }
+
+        /// <summary>
+        /// Aims at the crowd; chooses again once there, since the orbs have moved on the way.
+        /// </summary>
+        public IEnumerator AimAtCrowd()
+        {
+            yield return AimAt(Crowd());
+            yield return AimAt(Crowd());
         }
 
         public Vector2 Position(int ball)
@@ -295,8 +322,7 @@ namespace Euphorium.Tests
         /// </summary>
         public IEnumerator Shoot(bool hit)
         {
-            int target = Crowded();
-            yield return AimAt(() => hit ? Position(target) : new Vector2(144, 88));
+            yield return hit ? AimAtCrowd() : AimAt(() => new Vector2(144, 88));
             yield return Press(Buttons.A);
             yield return Until(() => ResultShown, "result shown");
         }
@@ -306,6 +332,7 @@ namespace Euphorium.Tests
         /// </summary>
         public IEnumerator Win()
         {
+            List<int> tries = new List<int>();
             for (int i = 0; ; i++)
             {
                 yield return Shoot(true);
@@ -313,9 +340,10 @@ namespace Euphorium.Tests
                 {
                     yield break;
                 }
+                tries.Add(Destroyed);
                 if (i == 10)
                 {
-                    throw new Exception("no win in ten tries");
+                    throw new Exception("no win in ten tries at level " + Get<int>("currentLevel") + ", destroyed: " + string.Join(", ", tries));
                 }
                 yield return Press(Buttons.A);
                 yield return Until(() => Get<float>("fadeAlphaGame") <= 0, "level restarted");

@@ -12,12 +12,6 @@ namespace Euphorium.Tests
     /// </summary>
     public class RuleTests
     {
-        private static IEnumerator ShowResult(Play play, int destroyed)
-        {
-            play.Set("normal_totalDestroyed", destroyed);
-            yield return Wait(2);
-        }
-
         private static bool Open(Play play, int level)
         {
             return play.Get<LevelSelectBox[]>("normalLevelSelectBox")[level - 1].isActive();
@@ -40,11 +34,11 @@ namespace Euphorium.Tests
                 yield return play.Shoot(true);
                 int goal = play.Level.goalOrbs;
                 // Levels 1-60: one short is a loss, and gives the medal.
-                yield return ShowResult(play, goal - 1);
+                yield return play.ShowResult(goal - 1);
                 Assert.True(play.Get<Achievement>("ach_missOne").isActivated());
                 Assert.Equal(1, play.Get<int>("totalAchievements"));
                 // The goal or more wins; B after a win unlocks only the next level.
-                yield return ShowResult(play, goal + 1);
+                yield return play.ShowResult(goal + 1);
                 yield return Press(Buttons.B);
                 Assert.Equal("MODE_NORMAL_LEVELSELECT", play.State);
                 Assert.True(Open(play, 2));
@@ -61,7 +55,7 @@ namespace Euphorium.Tests
                 yield return play.StartLevel();
                 Assert.Equal(61, play.Get<int>("currentLevel"));
                 yield return play.Shoot(false);
-                yield return ShowResult(play, play.Level.goalOrbs + 1);
+                yield return play.ShowResult(play.Level.goalOrbs + 1);
                 yield return Press(Buttons.A);
                 Assert.Equal(61, play.Get<int>("currentLevel"));
                 Assert.Equal("MODE_NORMAL", play.State);
@@ -97,9 +91,9 @@ namespace Euphorium.Tests
                 yield return play.StartLevel();
                 yield return play.Shoot(true);
                 int goal = play.Level.goalOrbs;
-                yield return ShowResult(play, goal - 1);
+                yield return play.ShowResult(goal - 1);
                 Assert.False(play.Get<Achievement>("ach_missOne").isActivated());
-                yield return ShowResult(play, goal);
+                yield return play.ShowResult(goal);
                 yield return Press(Buttons.B);
                 Assert.Equal("MODE_NORMAL_LEVELSELECT", play.State);
                 Assert.False(Open(play, 5));

@@ -63,8 +63,7 @@ namespace Euphorium.Tests
                 yield return play.Shoot(false);
                 // Level 61's goal is exactly 0 of 100 orbs, which no blast can be aimed for: the
                 // count is set, and the game's own result screen takes it from there.
-                play.Set("normal_totalDestroyed", 0);
-                yield return Wait(2);
+                yield return play.ShowResult(0);
                 yield return Press(Buttons.A);
                 Assert.Equal("TRIALNAG", play.State);
             }
