@@ -229,11 +229,13 @@ namespace Euphorium
                                 ActivateNextLevel();
                             }
 
-                            // These achievement checks have no trial-mode test and do not raise
-                            // totalAchievements, unlike the same checks in the Next branch.
+                            // These achievement checks have no trial-mode test, unlike the same
+                            // checks in the Next branch.
                             if (currentLevel == 20 && !ach_easy.isActivated())
                             {
                                 ach_easy.Activate(true);
+                                totalAchievements++;
+                                saveGameData.totalAchievements = totalAchievements;
                                 saveGameData.ach_easy = true;
                                 sfx_achieve.Play();
                                 currentAch = ach_easy;
@@ -250,6 +252,8 @@ namespace Euphorium
                             if (currentLevel == 40 && !ach_medium.isActivated())
                             {
                                 ach_medium.Activate(true);
+                                totalAchievements++;
+                                saveGameData.totalAchievements = totalAchievements;
                                 saveGameData.ach_medium = true;
                                 sfx_achieve.Play();
                                 currentAch = ach_medium;
@@ -266,6 +270,8 @@ namespace Euphorium
                             if (currentLevel == 60 && !ach_hard.isActivated())
                             {
                                 ach_hard.Activate(true);
+                                totalAchievements++;
+                                saveGameData.totalAchievements = totalAchievements;
                                 saveGameData.ach_hard = true;
                                 sfx_achieve.Play();
                                 currentAch = ach_hard;
@@ -576,9 +582,9 @@ namespace Euphorium
                             //Back to level select
                             if (controller_1.IsButtonDown(Buttons.B) && !menu_JukeBox.getActive())
                             {
-                                // This branch stops the music without starting the menu song, and
-                                // it does not call SaveGameLevelUpdate before saving.
+                                // This branch does not call SaveGameLevelUpdate before saving.
                                 MediaPlayer.Stop();
+                                MediaPlayer.Play(menuSong);
                                 normalLevelSelectPos = currentLevel;
                                 for (int i = 0; i < normalLevels.Length; i++)
                                 {
@@ -632,11 +638,10 @@ namespace Euphorium
 
                         spriteBatch.Draw(gfx_menu_freeMode, new Rectangle(0, 0, screenWidth, screenHeight),
                                             new Color(Color.White, 0.5f));
-                        // The text is shifted left by half its width measured in catFont. It is
-                        // drawn with levelSelectFontBig at scale 1.2 around vect_winTextOri, so
-                        // the final position depends on all three.
-                        spriteBatch.DrawString(levelSelectFontBig, "You finished the game!", new Vector2(vect_screenCenter.X - catFont.MeasureString("You finished the game!").X / 2, vect_screenCenter.Y - 25), Color.Green,
-                                                0.0f, vect_winTextOri, 1.2f, SpriteEffects.None, 0.0f);
+                        // The text is centred on the screen around half its size in the font it
+                        // is drawn with.
+                        spriteBatch.DrawString(levelSelectFontBig, "You finished the game!", new Vector2(vect_screenCenter.X, vect_screenCenter.Y - 25), Color.Green,
+                                                0.0f, levelSelectFontBig.MeasureString("You finished the game!") / 2, 1.2f, SpriteEffects.None, 0.0f);
 
                         spriteBatch.Draw(gfx_btn_a_next, new Rectangle((int)vect_screenCenter.X - 90, (int)vect_screenCenter.Y + 10,
                                                                        gfx_btn_a_next.Width, gfx_btn_a_next.Height), Color.White);
