@@ -25,8 +25,8 @@ namespace Euphorium
             // The radius is used as both width and height, so the drawn square is one radius wide,
             // not a diameter.
             posRect = new Rectangle((int)position.X, (int)position.Y, radius, radius);
-            // The centre is fixed here from the starting position; the position setters never move
-            // it, so after any movement it still holds the spawn centre.
+            // The centre starts from the starting position; the position setters move it with the
+            // ball.
             origin.X = posRect.X + posRect.Width / 2;
             origin.Y = posRect.Y + posRect.Height / 2;
         }
@@ -99,11 +99,13 @@ namespace Euphorium
             // The rectangle is truncated to whole pixels while the float position keeps the
             // fraction, so slow balls still drift over several frames.
             posRect.X = (int)position.X;
+            origin.X = posRect.X + posRect.Width / 2;
         }
         public void setPosY(float newYPos)
         {
             position.Y += newYPos;
             posRect.Y = (int)position.Y;
+            origin.Y = posRect.Y + posRect.Height / 2;
         }
         /// <summary>
         /// Changing the radius does not resize the rectangle, so drawing and collision keep the

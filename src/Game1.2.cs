@@ -401,11 +401,11 @@ namespace Euphorium
         {
             if (storageDevice != null)
             {
-                StorageContainer container = storageDevice.OpenContainer("Euphorium");
+                using StorageContainer container = storageDevice.OpenContainer("Euphorium");
                 string filename = Path.Combine(container.Path, "save0001.sav");
                 // FileMode.Create truncates any existing save, so a serialization error part way
                 // through can leave a partial file behind.
-                FileStream stream = File.Open(filename, FileMode.Create);
+                using FileStream stream = File.Open(filename, FileMode.Create);
                 XmlSerializer serializer = new XmlSerializer(typeof(SaveGameData));
                 serializer.Serialize(stream, saveGameData);
                 stream.Close();
@@ -446,7 +446,7 @@ namespace Euphorium
             // exists. It is called again after Deserialize, which replaces the whole object and
             // may bring back an older or missing level array.
             InitializeSerializedNormalLevels();
-            StorageContainer container = storageDevice.OpenContainer("Euphorium");
+            using StorageContainer container = storageDevice.OpenContainer("Euphorium");
             string filename = Path.Combine(container.Path, "save0001.sav");
             FileStream stream;
             XmlSerializer serializer;
@@ -454,10 +454,11 @@ namespace Euphorium
             // memory.
             if (File.Exists(filename))
             {
-                stream = File.Open(filename, FileMode.Open);
-                serializer = new XmlSerializer(typeof(SaveGameData));
-                saveGameData = (SaveGameData)serializer.Deserialize(stream);
-                stream.Close();
+                using (stream = File.Open(filename, FileMode.Open))
+                {
+                    serializer = new XmlSerializer(typeof(SaveGameData));
+                    saveGameData = (SaveGameData)serializer.Deserialize(stream);
+                }
             }
             InitializeSerializedNormalLevels();
             container.Dispose();

@@ -61,6 +61,7 @@ namespace Euphorium
             if (cursorPosY > playArea.Bottom - 25) {
                 cursorPosY = playArea.Bottom - 25;
             }
+            cursor.setPosition(cursorPosX, cursorPosY, radius);
         }
 
         public void DrawBackground() {

@@ -353,15 +353,12 @@ namespace Euphorium
 		}
 
 
-		//	Checks to see if the orbs are intersecting. Well, at least if they aren't it 
-		//	tells us we are colliding. 
+		//	Checks to see if the orbs are intersecting. 
 		public bool CheckCollision(Vector2 origin1, Vector2 origin2, float r1, float r2)
 		{
-			// Compares the squared distance with the plain sum of the radii, so it is not a true
-			// circle test unless r1 + r2 already holds a squared value. For example, r1 = 3 and r2
-			// = 4 give 7, which any distance under about 2.65 beats.
+			// Both sides are squared: the squared distance against the squared sum of the radii.
 			float distanceBetween = Vector2.DistanceSquared(origin1, origin2);
-			float distanceRadii = r1 + r2;
+			float distanceRadii = (r1 + r2) * (r1 + r2);
 
 			if (distanceBetween < distanceRadii)
 			{

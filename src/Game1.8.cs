@@ -258,7 +258,7 @@ namespace Euphorium
                                 sfx_menuChoose.Play(0.25f, 0, 0);
                                 optionTimer++;
                             }
-                            else if (menu_JukeBox.getItem() <= 11 && menu_JukeBox.getItem() != 2 && menu_JukeBox.getItem() != 5)
+                            else if (menu_JukeBox.getItem() <= 11 && menu_JukeBox.getItem() != 2 && menu_JukeBox.getItem() != 5 && menu_JukeBox.getItem() != 8 && menu_JukeBox.getItem() != 11)
                             {
                                 menu_JukeBox.nextItem();
                                 sfx_menuChoose.Play(0.25f, 0, 0);

@@ -18,8 +18,10 @@ namespace Euphorium
                     game.Run();
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Console.Error.WriteLine(e);
+                Environment.ExitCode = 1;
             }
 
         }
