@@ -47,14 +47,19 @@ namespace Euphorium.Tests
         }
 
         /// <summary>
-        /// Free mode: aims at the crowd, one A, and waits until the chain is over.
+        /// Free mode: aims at the crowd, one A, and waits until the chain is over. The orbs can
+        /// all slip out of the growing blast (about one shot in forty), so up to three shots are
+        /// taken until one destroys an orb.
         /// </summary>
         private static IEnumerator FreeShot(Play play)
         {
             int before = play.Get<int>("free_totalDestroyed");
-            yield return play.AimAtCrowd();
-            yield return Press(Buttons.A);
-            yield return Until(() => play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "chain over");
+            for (int i = 0; i < 3 && play.Get<int>("free_totalDestroyed") == before; i++)
+            {
+                yield return play.AimAtCrowd();
+                yield return Press(Buttons.A);
+                yield return Until(() => play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "chain over");
+            }
             Assert.True(play.Get<int>("free_totalDestroyed") > before);
         }
 
@@ -152,10 +157,15 @@ namespace Euphorium.Tests
                 Assert.Equal(4999, play.Get<int>("free_totalDestroyed"));
                 yield return OpenJukebox(play);
                 yield return PickKittyAndResume(play);
-                yield return play.AimAtCrowd();
-                yield return Press(Buttons.A);
                 Achievement orbs = play.Get<Achievement>("ach_orbs1"), kitty = play.Get<Achievement>("ach_kitty");
-                yield return Until(() => orbs.isActivated() && kitty.isActivated(), "both medals");
+                // As in FreeShot, a shot that destroys nothing is taken again.
+                for (int i = 0; i < 3 && !orbs.isActivated(); i++)
+                {
+                    yield return play.AimAtCrowd();
+                    yield return Press(Buttons.A);
+                    yield return Until(() => orbs.isActivated() && kitty.isActivated() || play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "both medals or chain over");
+                }
+                Assert.True(orbs.isActivated() && kitty.isActivated());
                 // The banner shows the medal just won.
                 Assert.True(play.Get<int>("achTimer") > 0);
                 Assert.Contains(play.Get<Achievement>("currentAch"), new[] { orbs, kitty });
