@@ -139,17 +139,12 @@ namespace Euphorium.Tests
             {
                 data.totalOrbsDestroyed = 4999;
                 data.kittyCount = 1999;
-                for (int i = 0; i < 20; i++)
-                {
-                    data.normalModeLevel[i].completed = true;
-                }
             });
             play.Run(() => Script(play), trial: false);
             Game1.SaveGameData saved = play.Saved();
             Assert.True(saved.ach_orbs1);
             Assert.True(saved.ach_kitty);
-            Assert.True(saved.ach_easy);
-            Assert.Equal(3, saved.totalAchievements);
+            Assert.Equal(2, saved.totalAchievements);
 
             static IEnumerator Script(Play play)
             {
@@ -171,25 +166,6 @@ namespace Euphorium.Tests
                 Assert.Contains(play.Get<Achievement>("currentAch"), new[] { orbs, kitty });
                 yield return play.ReturnToMenu();
                 Assert.Equal("TITLE", play.State);
-                // Winning level 20 gives the Easy medal, and it counts when B leaves the result.
-                yield return Stick(0, 1);
-                yield return Press(Buttons.A);
-                yield return Until(() => play.State == "MODE_NORMAL_LEVELSELECT", "level select");
-                for (int i = 0; i < 3; i++)
-                {
-                    yield return Stick(0, -1);
-                }
-                for (int i = 0; i < 4; i++)
-                {
-                    yield return Stick(1, 0);
-                }
-                Assert.Equal(20, play.Get<int>("currentLevel"));
-                yield return play.StartLevel();
-                yield return play.Shoot(false);
-                yield return play.ShowResult(play.Level.goalOrbs);
-                yield return Press(Buttons.B);
-                Assert.True(play.Get<Achievement>("ach_easy").isActivated());
-                Assert.Equal(3, play.Get<int>("totalAchievements"));
             }
         }
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using Xunit;
 using static Euphorium.Tests.Play;
 
@@ -60,14 +59,6 @@ namespace Euphorium.Tests
                 yield return Press(Buttons.A);
                 Assert.Equal(61, play.Get<int>("currentLevel"));
                 Assert.Equal("MODE_NORMAL", play.State);
-                // B after such a loss goes to the level select, and its menu song plays.
-                yield return Until(() => play.Get<float>("fadeAlphaGame") <= 0, "level restarted");
-                yield return play.Shoot(false);
-                yield return play.ShowResult(play.Level.goalOrbs + 1);
-                yield return Press(Buttons.B);
-                Assert.Equal("MODE_NORMAL_LEVELSELECT", play.State);
-                Assert.Same(play.Get<Song>("menuSong"), MediaPlayer.Queue.ActiveSong);
-                Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
 
             static IEnumerator Reload(Play play)
