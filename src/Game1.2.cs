@@ -408,8 +408,6 @@ namespace Euphorium
                 using FileStream stream = File.Open(filename, FileMode.Create);
                 XmlSerializer serializer = new XmlSerializer(typeof(SaveGameData));
                 serializer.Serialize(stream, saveGameData);
-                stream.Close();
-                container.Dispose();
             }
         }
 
@@ -461,7 +459,6 @@ namespace Euphorium
                 }
             }
             InitializeSerializedNormalLevels();
-            container.Dispose();
 
             // The level boxes are set up again after loading, then achievements and level
             // completion are applied on top of them, so LevelBoxNormalInit must run before

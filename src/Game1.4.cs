@@ -23,24 +23,20 @@ namespace Euphorium
                 controller_1.ThumbSticks.Right.Y == 0) {
                 //add the left X thumb stick value multiplied by 5 to the current cursor position
                 cursorPosX += controller_1.ThumbSticks.Left.X * 5;
-                cursor.setPosition(cursorPosX, cursorPosY, radius);
             }
             if (controller_1.ThumbSticks.Left.Y != 0 && controller_1.ThumbSticks.Right.X == 0 &&
                 controller_1.ThumbSticks.Right.Y == 0) {
                 // Thumbstick Y is positive when pushed up, but screen Y grows downward, so the
                 // value is subtracted.
                 cursorPosY -= controller_1.ThumbSticks.Left.Y * 5;
-                cursor.setPosition(cursorPosX, cursorPosY, radius);
             }
             if (controller_1.ThumbSticks.Right.X != 0 && controller_1.ThumbSticks.Left.X == 0 &&
                 controller_1.ThumbSticks.Left.Y == 0) {
                 cursorPosX += controller_1.ThumbSticks.Right.X * 5;
-                cursor.setPosition(cursorPosX, cursorPosY, radius);
             }
             if (controller_1.ThumbSticks.Right.Y != 0 && controller_1.ThumbSticks.Left.X == 0 &&
                 controller_1.ThumbSticks.Left.Y == 0) {
                 cursorPosY -= controller_1.ThumbSticks.Right.Y * 5;
-                cursor.setPosition(cursorPosX, cursorPosY, radius);
             }
             //just make sure that the cursor not go beyond the left of the play area
             if (cursorPosX < playArea.Left + 5) {
