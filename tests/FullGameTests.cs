@@ -47,18 +47,18 @@ namespace Euphorium.Tests
         }
 
         /// <summary>
-        /// Free mode: aims at the crowd, one A, and waits until the chain is over. The orbs can
-        /// all slip out of the growing blast (about one shot in forty), so up to three shots are
-        /// taken until one destroys an orb.
+        /// Free mode: aims at the crowd, one A, and waits until the chain is over (or, where
+        /// given, until done holds). The orbs can all slip out of the growing blast (about one
+        /// shot in forty), so up to three shots are taken until one destroys an orb.
         /// </summary>
-        private static IEnumerator FreeShot(Play play)
+        private static IEnumerator FreeShot(Play play, System.Func<bool> done = null)
         {
             int before = play.Get<int>("free_totalDestroyed");
             for (int i = 0; i < 3 && play.Get<int>("free_totalDestroyed") == before; i++)
             {
                 yield return play.AimAtCrowd();
                 yield return Press(Buttons.A);
-                yield return Until(() => play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "chain over");
+                yield return Until(() => done != null && done() || play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "chain over");
             }
             Assert.True(play.Get<int>("free_totalDestroyed") > before);
         }
@@ -153,13 +153,7 @@ namespace Euphorium.Tests
                 yield return OpenJukebox(play);
                 yield return PickKittyAndResume(play);
                 Achievement orbs = play.Get<Achievement>("ach_orbs1"), kitty = play.Get<Achievement>("ach_kitty");
-                // As in FreeShot, a shot that destroys nothing is taken again.
-                for (int i = 0; i < 3 && !orbs.isActivated(); i++)
-                {
-                    yield return play.AimAtCrowd();
-                    yield return Press(Buttons.A);
-                    yield return Until(() => orbs.isActivated() && kitty.isActivated() || play.Get<Explosion>("explosion").getTime() == -1 && play.Get<int>("comboCount") == 0, "both medals or chain over");
-                }
+                yield return FreeShot(play, () => orbs.isActivated() && kitty.isActivated());
                 Assert.True(orbs.isActivated() && kitty.isActivated());
                 // The banner shows the medal just won.
                 Assert.True(play.Get<int>("achTimer") > 0);
