@@ -23,7 +23,7 @@ namespace Euphorium
 		public void AchievementDraw(Achievement newAch)
 		{
 			spriteBatch.Draw(gfx_achievement, rect_achievement, Color.White);
-			spriteBatch.DrawString(catFont, newAch.getName(), new Vector2((float)rect_achievement.X + 100, (float)rect_achievement.Y + 45), Color.White);
+			spriteBatch.DrawString(catFont, newAch.getName(), new Vector2(rect_achievement.X + 100, rect_achievement.Y + 45), Color.White);
 			if (newAch == ach_easy)
 			{
 				// Every icon uses the size of gfx_ach_kitty, so all the icon textures are assumed

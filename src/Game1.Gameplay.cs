@@ -228,7 +228,7 @@ namespace Euphorium
             // Percentage of 11 achievements, rounded to a whole number; e.g. 4 earned gives
             // 4/11*100 = 36.36, shown as 36%. The leading newlines push the text down four rows,
             // and measuring the width lets the draw right-align it.
-            vect_string2Length = catFont.MeasureString("\n\n\n\n" + Math.Round((double)(totalAchievements / 11f * 100f), 0) + "%");
+            vect_string2Length = catFont.MeasureString("\n\n\n\n" + Math.Round(totalAchievements / 11f * 100f, 0) + "%");
             vect_achPercentOriRight.X = vect_string2Length.X;
             vect_achPercentOriRight.Y = 0;
             // Minutes (Y) and seconds (Z) get a leading zero below 10 and hours (X) never do, so 1

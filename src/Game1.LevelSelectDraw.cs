@@ -306,47 +306,47 @@ namespace Euphorium
                             case 0:
                                 // Locked medals reuse the same icon tinted to 25% grey instead of
                                 // a separate locked texture.
-                                spriteBatch.Draw(gfx_ach_orbs1, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_orbs1, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 1:
-                                spriteBatch.Draw(gfx_ach_orbs2, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_orbs2, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 2:
-                                spriteBatch.Draw(gfx_ach_orbs3, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_orbs3, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 3:
-                                spriteBatch.Draw(gfx_ach_orbs4, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_orbs4, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 4:
-                                spriteBatch.Draw(gfx_ach_easy, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_easy, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 5:
-                                spriteBatch.Draw(gfx_ach_medium, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_medium, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 6:
-                                spriteBatch.Draw(gfx_ach_hard, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_hard, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 7:
-                                spriteBatch.Draw(gfx_ach_insane, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_insane, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 8:
-                                spriteBatch.Draw(gfx_ach_kitty, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_kitty, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 9:
-                                spriteBatch.Draw(gfx_ach_missOne, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_missOne, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
 
                             case 10:
-                                spriteBatch.Draw(gfx_ach_rain, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color((float).25, (float).25, (float).25));
+                                spriteBatch.Draw(gfx_ach_rain, new Rectangle(xPos - (gfx_ach_orbs1.Width) - 3, yPos, (gfx_ach_orbs1.Width), (gfx_ach_orbs1.Height)), new Color(.25f, .25f, .25f));
                                 break;
                         }
 
