@@ -349,7 +349,6 @@ namespace Euphorium
 					}
 				}
 			}
-			check = 0;
 		}
 
 

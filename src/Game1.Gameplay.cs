@@ -636,7 +636,6 @@ namespace Euphorium
                     {
                         normal_totalDestroyed++;
                     }
-                    Rectangle myRect = balls[i].getRect();
                     // Replacing the entry restarts that ball's combo explosion at the ball's own
                     // colour, size and position, and the next loop pass chains from there.
                     comboExplosion[i] = new ComboExplosion(balls[i].getColor(), -1, balls[i].getRadius(), (int)balls[i].getPosX(), (int)balls[i].getPosY());

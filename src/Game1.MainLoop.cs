@@ -359,7 +359,7 @@ namespace Euphorium
         {
             // The message box result must be collected with EndShowMessageBox to finish the
             // asynchronous call, even though the choice itself is not used.
-            int? choice = Guide.EndShowMessageBox(result);
+            Guide.EndShowMessageBox(result);
         }
 
         /// <summary>
@@ -446,15 +446,13 @@ namespace Euphorium
             InitializeSerializedNormalLevels();
             using StorageContainer container = storageDevice.OpenContainer("Euphorium");
             string filename = Path.Combine(container.Path, "save0001.sav");
-            FileStream stream;
-            XmlSerializer serializer;
             // With no save file, the totals below come from the saveGameData that is already in
             // memory.
             if (File.Exists(filename))
             {
-                using (stream = File.Open(filename, FileMode.Open))
+                using (FileStream stream = File.Open(filename, FileMode.Open))
                 {
-                    serializer = new XmlSerializer(typeof(SaveGameData));
+                    XmlSerializer serializer = new XmlSerializer(typeof(SaveGameData));
                     saveGameData = (SaveGameData)serializer.Deserialize(stream);
                 }
             }

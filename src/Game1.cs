@@ -367,8 +367,7 @@ namespace Euphorium
                 // The speeds passed to the constructor are replaced right away, so every orb moves
                 // at ballSpeed in a random direction. For example, 90 degrees gives a Y speed of
                 // 0.4 and an X speed of about 0.
-                int angle = random.Next(0, 360);
-                ballAngle = MathHelper.ToRadians(angle);
+                ballAngle = MathHelper.ToRadians(random.Next(0, 360));
                 balls[i].setSpeedY((float)(ballSpeed * Math.Sin(ballAngle)));
                 balls[i].setSpeedX((float)(ballSpeed * Math.Cos(ballAngle)));
             }
