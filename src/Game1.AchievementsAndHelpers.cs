@@ -568,7 +568,7 @@ namespace Euphorium
 			// Drawn over the whole screen at half alpha, so the paused game shows through behind
 			// the menus.
 			spriteBatch.Draw(gfx_menu_freeMode, new Rectangle(0, 0, screenWidth, screenHeight), new Color(Color.White, 0.5f));
-			spriteBatch.DrawString(levelSelectFontBig, "Paused", new Vector2(640, 360), Color.White, 0.0f, vect_pauseStringCenter, 1.2f, SpriteEffects.None, 0.0f);
+			spriteBatch.DrawString(levelSelectFontBig, "Paused", vect_screenCenter, Color.White, 0.0f, vect_pauseStringCenter, 1.2f, SpriteEffects.None, 0.0f);
 
 			menu_freeMode.Draw(spriteBatch, (int)myState, gfx_menu_freeMode, gfx_cursor_Title, catFont, catFontBig, ballAmount, ballSpeed, ballSize, radius);
 			menu_JukeBox.Draw(spriteBatch, gfx_menu_freeMode, catFont, catFontBig);

@@ -86,7 +86,7 @@ namespace Euphorium
                     {
                         // Orb count has no optionTimer check, so holding the stick changes it by
                         // one every update, within 1 to 175.
-                        if (controller_1.ThumbSticks.Left.X > 0.5f && menu_freeMode.getItem() == 1 && ballAmount < 175)
+                        if (controller_1.ThumbSticks.Left.X > 0.5f && menu_freeMode.getItem() == 1 && ballAmount < arraySize)
                         {
                             sfx_menuTick.Play(0.1f, 0, 0);
                             ballAmount++;
@@ -140,7 +140,7 @@ namespace Euphorium
                         }
                         // D-pad edits mirror the stick edits but use a shorter 5-tick repeat
                         // delay; the stick uses 10, or 7 for radius.
-                        if (controller_1.IsButtonDown(Microsoft.Xna.Framework.Input.Buttons.DPadRight) && menu_freeMode.getItem() == 1 && ballAmount < 175 && optionTimer == 0)
+                        if (controller_1.IsButtonDown(Microsoft.Xna.Framework.Input.Buttons.DPadRight) && menu_freeMode.getItem() == 1 && ballAmount < arraySize && optionTimer == 0)
                         {
                             sfx_menuTick.Play(0.1f, 0, 0);
                             ballAmount++;

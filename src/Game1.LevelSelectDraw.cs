@@ -41,7 +41,7 @@ namespace Euphorium
                 spriteBatch.Draw(gfx_tab_insane_deact, new Rectangle((playArea.Left) + 467, (playArea.Top) - gfx_tab_insane_deact.Height + 1, gfx_tab_insane_deact.Width, gfx_tab_insane_deact.Height), Color.White);
                 spriteBatch.Draw(gfx_tab_settings_deact, new Rectangle((playArea.Left) + 592, (playArea.Top) - gfx_tab_settings_deact.Height + 1, gfx_tab_settings_deact.Width, gfx_tab_settings_deact.Height), Color.White);
 
-                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, 576), Color.White);
+                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, playArea.Height), Color.White);
 
                 spriteBatch.Draw(gfx_tab_easy_act, new Rectangle((playArea.Left) + 92, (playArea.Top) - gfx_tab_easy_act.Height + 1, gfx_tab_easy_act.Width, gfx_tab_easy_act.Height), Color.White);
             }
@@ -53,7 +53,7 @@ namespace Euphorium
                 spriteBatch.Draw(gfx_tab_insane_deact, new Rectangle((playArea.Left) + 467, (playArea.Top) - gfx_tab_insane_deact.Height + 1, gfx_tab_insane_deact.Width, gfx_tab_insane_deact.Height), Color.White);
                 spriteBatch.Draw(gfx_tab_settings_deact, new Rectangle((playArea.Left) + 592, (playArea.Top) - gfx_tab_settings_deact.Height + 1, gfx_tab_settings_deact.Width, gfx_tab_settings_deact.Height), Color.White);
 
-                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, 576), Color.White);
+                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, playArea.Height), Color.White);
 
                 spriteBatch.Draw(gfx_tab_medium_act, new Rectangle((playArea.Left) + 217, (playArea.Top) - gfx_tab_medium_act.Height + 1, gfx_tab_medium_act.Width, gfx_tab_medium_act.Height), Color.White);
             }
@@ -65,7 +65,7 @@ namespace Euphorium
                 spriteBatch.Draw(gfx_tab_insane_deact, new Rectangle((playArea.Left) + 467, (playArea.Top) - gfx_tab_insane_deact.Height + 1, gfx_tab_insane_deact.Width, gfx_tab_insane_deact.Height), Color.White);
                 spriteBatch.Draw(gfx_tab_settings_deact, new Rectangle((playArea.Left) + 592, (playArea.Top) - gfx_tab_settings_deact.Height + 1, gfx_tab_settings_deact.Width, gfx_tab_settings_deact.Height), Color.White);
 
-                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, 576), Color.White);
+                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, playArea.Height), Color.White);
 
                 spriteBatch.Draw(gfx_tab_hard_act, new Rectangle((playArea.Left) + 342, (playArea.Top) - gfx_tab_hard_act.Height + 1, gfx_tab_hard_act.Width, gfx_tab_hard_act.Height), Color.White);
             }
@@ -77,7 +77,7 @@ namespace Euphorium
                 spriteBatch.Draw(gfx_tab_hard_deact, new Rectangle((playArea.Left) + 342, (playArea.Top) - gfx_tab_hard_deact.Height + 1, gfx_tab_hard_deact.Width, gfx_tab_hard_deact.Height), Color.White);
                 spriteBatch.Draw(gfx_tab_settings_deact, new Rectangle((playArea.Left) + 592, (playArea.Top) - gfx_tab_settings_deact.Height + 1, gfx_tab_settings_deact.Width, gfx_tab_settings_deact.Height), Color.White);
 
-                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, 576), Color.White);
+                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, playArea.Height), Color.White);
 
                 spriteBatch.Draw(gfx_tab_insane_act, new Rectangle((playArea.Left) + 467, (playArea.Top) - gfx_tab_insane_act.Height + 1, gfx_tab_insane_act.Width, gfx_tab_insane_act.Height), Color.White);
             }
@@ -89,7 +89,7 @@ namespace Euphorium
                 spriteBatch.Draw(gfx_tab_hard_deact, new Rectangle((playArea.Left) + 342, (playArea.Top) - gfx_tab_hard_deact.Height + 1, gfx_tab_hard_deact.Width, gfx_tab_hard_deact.Height), Color.White);
                 spriteBatch.Draw(gfx_tab_insane_deact, new Rectangle((playArea.Left) + 467, (playArea.Top) - gfx_tab_insane_deact.Height + 1, gfx_tab_insane_deact.Width, gfx_tab_insane_deact.Height), Color.White);
 
-                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, 576), Color.White);
+                spriteBatch.Draw(gfx_levelSelectBG, new Rectangle((playArea.Left) + 95, (playArea.Top), gfx_levelSelectBG.Width, playArea.Height), Color.White);
 
                 spriteBatch.Draw(gfx_tab_settings_act, new Rectangle((playArea.Left) + 592, (playArea.Top) - gfx_tab_settings_act.Height + 1, gfx_tab_settings_act.Width, gfx_tab_settings_act.Height), Color.White);
             }

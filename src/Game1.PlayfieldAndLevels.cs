@@ -245,10 +245,10 @@ namespace Euphorium
         public void InitializeSerializedNormalLevels ()
         {
             //if the normal mode data is null or the length of the array is less than 70
-            if (!(saveGameData.normalModeLevel != null && saveGameData.normalModeLevel.Length >= 70))
+            if (!(saveGameData.normalModeLevel != null && saveGameData.normalModeLevel.Length >= normalLevels.Length))
             {
                 //then initialize the normalmodelevel with size of 70
-                saveGameData.normalModeLevel = new NormalModeLevel[70];
+                saveGameData.normalModeLevel = new NormalModeLevel[normalLevels.Length];
             }
         }
         /// <summary>
@@ -291,7 +291,7 @@ namespace Euphorium
                     normalLevelSelectPos += movement;
                 }
                 //initialize the level select selection
-                for (int i = 0; i < 70; ++i) {
+                for (int i = 0; i < normalLevelSelectBox.Length; ++i) {
                     //if the level select position equal to the the select position
                     if (normalLevelSelectBox[i].getLevel() + 1 == normalLevelSelectPos) {
                         //then determine that the level are selected
@@ -323,7 +323,7 @@ namespace Euphorium
             normalLevelSelectPos = 1;
             // A box is activated either from the save data or from normalLevels[i].completed,
             // whichever of the two is true.
-            for (int i = 0; i < 70; ++i) {
+            for (int i = 0; i < normalLevelSelectBox.Length; ++i) {
                 //load the input of the LSB in normal mode
                 normalLevelSelectBox[i] = new LevelSelectBox(levelBoxX,levelBoxY, i, false);
                 //if the saving data are not null

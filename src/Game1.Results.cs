@@ -702,7 +702,7 @@ namespace Euphorium
                             MediaPlayer.Play(music1);
                             // The credits scroll is reset to its start position, and the credits
                             // music is started, before the state changes.
-                            creditsYPos = 720;
+                            creditsYPos = screenHeight;
                             myState = GAMESTATE.CREDITS;
                         }
 

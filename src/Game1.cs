@@ -265,7 +265,7 @@ namespace Euphorium
         private Vector2 normalLevelStatTextPos = new Vector2(playArea.Right - 368, playArea.Top + 310);
 
         private Rectangle levelSelectDifficulty = new Rectangle(playArea.Right - 368, playArea.Top + 16, 352, 288);
-        private Rectangle levelSelectStats = new Rectangle(playArea.Right - 384, playArea.Top, 384, 576);
+        private Rectangle levelSelectStats = new Rectangle(playArea.Right - 384, playArea.Top, 384, playArea.Height);
 
         // Variables used for measuring string lengths in text
         private Vector2 vect_goalTextOri = new Vector2();
