@@ -19,8 +19,6 @@ namespace Euphorium
 
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        #region Defining Variables
-
         #region Normal Level Methods
         public void NormalLevelSelect()
         {
@@ -251,7 +249,7 @@ namespace Euphorium
 
         }
         #endregion
-        #region FreeMode Methods
+        #region NormalMode Methods
         public void NormalMode()
         {
             if (controller_1.IsConnected)
@@ -800,7 +798,7 @@ namespace Euphorium
         }
         #endregion
         #region ResetBalls
-        public void ResetBalls(int randomSpeed)
+        public void ResetBalls(int randomAngle)
         {
             // A time past the 240 end threshold makes the explosion finish on the next frame.
             explosion.setTime(9001);
@@ -821,18 +819,16 @@ namespace Euphorium
                 // bounds.
                 balls[i] = new Ball(ballColor, random.Next(playArea.Left + 35, playArea.Right - 35),
                    random.Next(playArea.Top + 35, playArea.Bottom - 35), ballXSpeed, ballYSpeed, ballSize, -1);
-                // The randomSpeed argument is overwritten before use and serves only as a scratch
+                // The randomAngle argument is overwritten before use and serves only as a scratch
                 // variable for a random angle of 0-359 degrees. Speed along that heading is always
                 // ballSpeed.
-                randomSpeed = random.Next(0, 360);
-                ballAngle = MathHelper.ToRadians(randomSpeed);
+                randomAngle = random.Next(0, 360);
+                ballAngle = MathHelper.ToRadians(randomAngle);
                 balls[i].setSpeedY((float)(ballSpeed * Math.Sin(ballAngle)));
                 balls[i].setSpeedX((float)(ballSpeed * Math.Cos(ballAngle)));
             }
             comboCount = 0;
         }
-        #endregion
-
         #endregion
     }
 
